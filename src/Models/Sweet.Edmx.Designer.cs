@@ -6,6 +6,13 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
+[assembly: EdmSchemaAttribute()]
+[assembly: EdmRelationshipAttribute("SweetSurveyModel", "EditorSurvey", "Editor", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(SweetSurvey.Models.Editor), "Survey", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(SweetSurvey.Models.Survey), true)]
+[assembly: EdmRelationshipAttribute("SweetSurveyModel", "SurveyQuestion", "Survey", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(SweetSurvey.Models.Survey), "Question", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(SweetSurvey.Models.Question), true)]
+[assembly: EdmRelationshipAttribute("SweetSurveyModel", "QuestionOption", "Question", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(SweetSurvey.Models.Question), "Option", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(SweetSurvey.Models.Option), true)]
+[assembly: EdmRelationshipAttribute("SweetSurveyModel", "OptionAnswer", "Option", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(SweetSurvey.Models.Option), "Answer", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(SweetSurvey.Models.Answer), true)]
+[assembly: EdmRelationshipAttribute("SweetSurveyModel", "ParticipatorAnswer", "Participator", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(SweetSurvey.Models.Participator), "Answer", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(SweetSurvey.Models.Answer), true)]
+
 namespace SweetSurvey.Models
 {
     /// <summary>
@@ -251,6 +258,408 @@ namespace SweetSurvey.Models
                 if ((value != null))
                 {
                     ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Answer>("SweetSurveyModel.OptionAnswer", "Answer", value);
+                }
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// There are no comments for Survey in the schema.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="SweetSurveyModel", Name="Survey")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class Survey : EntityObject
+    {
+        #region Primitive Properties
+
+        private global::System.String _Id;
+        /// <summary>
+        /// There are no comments for Id in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value, false);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+
+        private global::System.String _EditorId;
+        /// <summary>
+        /// There are no comments for EditorId in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String EditorId
+        {
+            get
+            {
+                return _EditorId;
+            }
+            set
+            {
+                ReportPropertyChanging("EditorId");
+                _EditorId = StructuralObject.SetValidValue(value, false);
+                ReportPropertyChanged("EditorId");
+            }
+        }
+
+        private global::System.String _Title;
+        /// <summary>
+        /// There are no comments for Title in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String Title
+        {
+            get
+            {
+                return _Title;
+            }
+            set
+            {
+                ReportPropertyChanging("Title");
+                _Title = StructuralObject.SetValidValue(value, false);
+                ReportPropertyChanged("Title");
+            }
+        }
+
+        private global::System.DateTime _DateCreated;
+        /// <summary>
+        /// There are no comments for DateCreated in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.DateTime DateCreated
+        {
+            get
+            {
+                return _DateCreated;
+            }
+            set
+            {
+                ReportPropertyChanging("DateCreated");
+                _DateCreated = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("DateCreated");
+            }
+        }
+
+        #endregion
+
+        #region Navigation Properties
+
+        /// <summary>
+        /// There are no comments for Editor in the schema.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("SweetSurveyModel", "EditorSurvey", "Editor")]
+        public Editor Editor
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Editor>("SweetSurveyModel.EditorSurvey", "Editor").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Editor>("SweetSurveyModel.EditorSurvey", "Editor").Value = value;
+            }
+        }
+        /// <summary>
+        /// There are no comments for Editor in the schema.
+        /// </summary>
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<Editor> EditorReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Editor>("SweetSurveyModel.EditorSurvey", "Editor");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Editor>("SweetSurveyModel.EditorSurvey", "Editor", value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// There are no comments for Questions in the schema.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("SweetSurveyModel", "SurveyQuestion", "Question")]
+        public EntityCollection<Question> Questions
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Question>("SweetSurveyModel.SurveyQuestion", "Question");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Question>("SweetSurveyModel.SurveyQuestion", "Question", value);
+                }
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// There are no comments for Question in the schema.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="SweetSurveyModel", Name="Question")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class Question : EntityObject
+    {
+        #region Primitive Properties
+
+        private global::System.String _Id;
+        /// <summary>
+        /// There are no comments for Id in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value, false);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+
+        private global::System.String _SurveyId;
+        /// <summary>
+        /// There are no comments for SurveyId in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String SurveyId
+        {
+            get
+            {
+                return _SurveyId;
+            }
+            set
+            {
+                ReportPropertyChanging("SurveyId");
+                _SurveyId = StructuralObject.SetValidValue(value, false);
+                ReportPropertyChanged("SurveyId");
+            }
+        }
+
+        private global::System.String _Title;
+        /// <summary>
+        /// There are no comments for Title in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String Title
+        {
+            get
+            {
+                return _Title;
+            }
+            set
+            {
+                ReportPropertyChanging("Title");
+                _Title = StructuralObject.SetValidValue(value, false);
+                ReportPropertyChanged("Title");
+            }
+        }
+
+        private global::System.Int16 _Index;
+        /// <summary>
+        /// There are no comments for Index in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.Int16 Index
+        {
+            get
+            {
+                return _Index;
+            }
+            set
+            {
+                ReportPropertyChanging("Index");
+                _Index = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Index");
+            }
+        }
+
+        #endregion
+
+        #region Navigation Properties
+
+        /// <summary>
+        /// There are no comments for Survey in the schema.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("SweetSurveyModel", "SurveyQuestion", "Survey")]
+        public Survey Survey
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Survey>("SweetSurveyModel.SurveyQuestion", "Survey").Value;
+            }
+            set
+            {
+                ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Survey>("SweetSurveyModel.SurveyQuestion", "Survey").Value = value;
+            }
+        }
+        /// <summary>
+        /// There are no comments for Survey in the schema.
+        /// </summary>
+        [BrowsableAttribute(false)]
+        [DataMemberAttribute()]
+        public EntityReference<Survey> SurveyReference
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<Survey>("SweetSurveyModel.SurveyQuestion", "Survey");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<Survey>("SweetSurveyModel.SurveyQuestion", "Survey", value);
+                }
+            }
+        }
+
+        /// <summary>
+        /// There are no comments for Options in the schema.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("SweetSurveyModel", "QuestionOption", "Option")]
+        public EntityCollection<Option> Options
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Option>("SweetSurveyModel.QuestionOption", "Option");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Option>("SweetSurveyModel.QuestionOption", "Option", value);
+                }
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// There are no comments for Participator in the schema.
+    /// </summary>
+    [EdmEntityTypeAttribute(NamespaceName="SweetSurveyModel", Name="Participator")]
+    [Serializable()]
+    [DataContractAttribute(IsReference=true)]
+    public class Participator : EntityObject
+    {
+        #region Primitive Properties
+
+        private global::System.String _Id;
+        /// <summary>
+        /// There are no comments for Id in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.String Id
+        {
+            get
+            {
+                return _Id;
+            }
+            set
+            {
+                if (_Id != value)
+                {
+                    ReportPropertyChanging("Id");
+                    _Id = StructuralObject.SetValidValue(value, false);
+                    ReportPropertyChanged("Id");
+                }
+            }
+        }
+
+        private global::System.DateTime _Date;
+        /// <summary>
+        /// There are no comments for Date in the schema.
+        /// </summary>
+        [EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [DataMemberAttribute()]
+        public global::System.DateTime Date
+        {
+            get
+            {
+                return _Date;
+            }
+            set
+            {
+                ReportPropertyChanging("Date");
+                _Date = StructuralObject.SetValidValue(value);
+                ReportPropertyChanged("Date");
+            }
+        }
+
+        #endregion
+
+        #region Navigation Properties
+
+        /// <summary>
+        /// There are no comments for Answers in the schema.
+        /// </summary>
+        [XmlIgnoreAttribute()]
+        [SoapIgnoreAttribute()]
+        [DataMemberAttribute()]
+        [EdmRelationshipNavigationPropertyAttribute("SweetSurveyModel", "ParticipatorAnswer", "Answer")]
+        public EntityCollection<Answer> Answers
+        {
+            get
+            {
+                return ((IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<Answer>("SweetSurveyModel.ParticipatorAnswer", "Answer");
+            }
+            set
+            {
+                if ((value != null))
+                {
+                    ((IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<Answer>("SweetSurveyModel.ParticipatorAnswer", "Answer", value);
                 }
             }
         }

@@ -84,5 +84,21 @@ namespace SweetSurvey.Models.Repositories
 
             return participators.Count;
         }
+
+        /// <summary>
+        /// One entry for each participant and survey answered, found through answers, options and
+        /// questions as GetParticipatorCountBySurveyId does.
+        /// </summary>
+        public IQueryable<ParticipatorModel> GetAllParticipators()
+        {
+            var container = new SweetSurveyModelContainer();
+            return container.Answers.Select(a => new ParticipatorModel
+            {
+                ParticipatorId = a.ParticipatorId,
+                ParticipatorDate = a.Participator.Date,
+                SurveyId = a.Option.Question.SurveyId,
+                SurveyTitle = a.Option.Question.Survey.Title
+            }).Distinct();
+        }
     }
 }

@@ -55,7 +55,7 @@ namespace SweetSurvey.Models.Repositories
             {
                 CreateSampleQuestion("Do you like Sweet Survey?", 0, "Yes", "No"),
                 CreateSampleQuestion("Which season do you like best?", 1, "Spring", "Summer", "Autumn", "Winter"),
-                CreateSampleQuestion("What continent do you live on?", 2, "Africa", "Aisa", "Antarctica", "Australia", "Europe", "North America", "South America", "I do not live in this planet...")
+                CreateSampleQuestion("What continent do you live on?", 2, "Africa", "Asia", "Antarctica", "Australia", "Europe", "North America", "South America", "I do not live in this planet...")
             }.AsQueryable();
         }
 

@@ -1,0 +1,30 @@
+// Stand-in for the XSD schema resources that Mono's System.Data.Entity lacks: the first
+// ObjectContext asks for them by name, and EntityFramework.dll (package EntityFramework, in bin/)
+// holds the same resources under the same names, so the lookup is handed on to that assembly.
+using System;
+using System.Reflection;
+using System.Web;
+
+[assembly: PreApplicationStartMethod(typeof(SweetSurvey.EntitySchemaResources), "Register")]
+
+namespace SweetSurvey
+{
+    public static class EntitySchemaResources
+    {
+        private static bool registered;
+
+        /// <summary>
+        /// Call before the first context; later calls do nothing.
+        /// </summary>
+        public static void Register()
+        {
+            if (registered)
+            {
+                return;
+            }
+            registered = true;
+            AppDomain.CurrentDomain.ResourceResolve += (sender, e) =>
+                e.Name.StartsWith("System.Data.Resources.", StringComparison.Ordinal) ? Assembly.Load("EntityFramework") : null;
+        }
+    }
+}
