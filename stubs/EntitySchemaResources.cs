@@ -11,18 +11,11 @@ namespace SweetSurvey
 {
     public static class EntitySchemaResources
     {
-        private static bool registered;
-
         /// <summary>
-        /// Call before the first context; later calls do nothing.
+        /// Call once, before the first context.
         /// </summary>
         public static void Register()
         {
-            if (registered)
-            {
-                return;
-            }
-            registered = true;
             AppDomain.CurrentDomain.ResourceResolve += (sender, e) =>
                 e.Name.StartsWith("System.Data.Resources.", StringComparison.Ordinal) ? Assembly.Load("EntityFramework") : null;
         }

@@ -30,7 +30,7 @@ namespace SweetSurvey.Tests
             // test's own configuration is put back after it.
             var configSystem = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
             var clientConfiguration = configSystem.GetValue(null);
-            var virtualPath = HttpRuntime.AppDomainAppVirtualPath;
+            _ = HttpRuntime.AppDomainAppVirtualPath;
             configSystem.SetValue(null, clientConfiguration);
             EntitySchemaResources.Register();
         }
