@@ -71,6 +71,7 @@ namespace SweetSurvey.Tests
             Assert.Equal("false", administrator.Post("/Account/AdministratorExists").Value);
             Assert.Equal("\"Success\"", administrator.Post("/Account/CreateAdministrator").Value);
             Assert.Equal("true", user.Post("/Account/AdministratorExists").Value);
+            Assert.Equal(HttpStatusCode.InternalServerError, user.Post("/Account/CreateAdministrator").Key);
             Assert.Equal(HttpStatusCode.Found, user.Get("/Administrator/Surveys").Key);
             Assert.Contains("value=\"" + surveyId + "\"", administrator.Get("/Administrator/Surveys").Value);
             Assert.Equal(HttpStatusCode.OK, administrator.Get("/Administrator/Participators").Key);

@@ -96,6 +96,9 @@ namespace SweetSurvey.Controllers
 
         [HttpPost]
         public ActionResult CreateAdministrator() {
+            if (MembershipService.DefaultAdministratorExists()) {
+                throw new Exception("The default administrator already exists.");
+            }
             MembershipService.CreateDefaultAdministrator();
 
             if (MembershipService.ValidateUser(

@@ -45,6 +45,7 @@ namespace SweetSurvey.Controllers
             }
             catch (Exception ex)
             {
+                Logger.Error(ex);
                 return Json(new QuestionViewModel());
             }
         }

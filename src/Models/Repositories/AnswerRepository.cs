@@ -43,8 +43,9 @@ namespace SweetSurvey.Models.Repositories
         #region  **IAnswerRepository extended members**
 
         public int GetAnswerCountByOptionId(string optionId) {
-            SweetSurveyModelContainer con = new SweetSurveyModelContainer();
-            return con.Answers.Count(a => a.OptionId == optionId);
+            using (SweetSurveyModelContainer con = new SweetSurveyModelContainer()) {
+                return con.Answers.Count(a => a.OptionId == optionId);
+            }
         }
 
         public IList<int> GetAnswerCountsByQuestionId(string questionId) {

@@ -59,9 +59,11 @@ namespace SweetSurvey.Models.Repositories
                 entity.Id = RepositoryBase.GenerateRandomId();
             }
 
-            var container = new SweetSurveyModelContainer();
-            container.Editors.AddObject(entity);
-            container.SaveChanges();
+            using (var container = new SweetSurveyModelContainer())
+            {
+                container.Editors.AddObject(entity);
+                container.SaveChanges();
+            }
 
             return entity.Id;
         }

@@ -60,14 +60,16 @@ namespace SweetSurvey.Models.Repositories
         /// </summary>
         public static void Update(EntityObject entity, System.Data.EntityState state = System.Data.EntityState.Modified)
         {
-            var container = new SweetSurveyModelContainer();
-            container.Attach(entity);
-            container.ObjectStateManager.ChangeObjectState(entity, state);
-            container.SaveChanges();
-
-            if (entity.EntityState != System.Data.EntityState.Detached)
+            using (var container = new SweetSurveyModelContainer())
             {
-                container.Detach(entity);
+                container.Attach(entity);
+                container.ObjectStateManager.ChangeObjectState(entity, state);
+                container.SaveChanges();
+
+                if (entity.EntityState != System.Data.EntityState.Detached)
+                {
+                    container.Detach(entity);
+                }
             }
         }
 
