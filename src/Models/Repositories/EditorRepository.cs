@@ -12,8 +12,7 @@ namespace SweetSurvey.Models.Repositories
         /// <returns>Temporary editor id</returns>
         public string CreateTemporaryEditor()
         {
-            var editor = new Editor();
-            return Create(editor);
+            return Create(new Editor());
         }
 
         /// <summary>

@@ -65,11 +65,10 @@ namespace SweetSurvey.Models.Repositories
         public void CreateOptionsByQuestionId(string questionId, IList<string> options) {
             SweetSurveyModelContainer con = new SweetSurveyModelContainer();
             for (short i = 0; i < options.Count; i++) {
-                string text = options[i];
                 Option option = new Option {
                     Id = RepositoryBase.GenerateRandomId(),
                     QuestionId = questionId,
-                    Text = text,
+                    Text = options[i],
                     Index = i
                 };
 

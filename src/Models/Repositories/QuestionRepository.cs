@@ -171,8 +171,7 @@ namespace SweetSurvey.Models.Repositories
             // A short counter limits this to 32767 questions before it overflows.
             for (short i = 0; i < questions.Count; i++)
             {
-                var question = questions[i];
-                question.Index = i;
+                questions[i].Index = i;
             }
         }
 
@@ -184,8 +183,7 @@ namespace SweetSurvey.Models.Repositories
         {
             for (short i = 0; i < questions.Count; i++)
             {
-                var q = questions[i];
-                if (q.Id.Equals(id, StringComparison.Ordinal))
+                if (questions[i].Id.Equals(id, StringComparison.Ordinal))
                 {
                     return i;
                 }
